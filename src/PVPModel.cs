@@ -434,7 +434,7 @@ public class PVPModel : MonoBehaviour
             // next row.
             if (i % 5 == 0)
             {
-                _x = -3.75f;
+                _x = -3.7f;
                 _z += 1.85f;
                 X = 1;
                 Z++;
