@@ -116,11 +116,7 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
 
-        public string tag
-        {
-            get { return gameObject.tag; }
-            set { gameObject.tag = value; }
-        }
+        public string tag => gameObject.tag;
 
         public T GetComponent<T>()
         {

@@ -27,10 +27,10 @@ public class MatchTests
         return UnityEngine.Object.FindObjectsOfType<gridScript>().Single(t => t.coor.X == x && t.coor.Z == z);
     }
 
-    static string Piece(int x, int z)
+    /// <summary>The piece standing on the tile at x, z, or null.</summary>
+    static NewHero Piece(int x, int z)
     {
-        NewHero piece = UnityEngine.Object.FindObjectsOfType<NewHero>().SingleOrDefault(p => p.transform.parent == Tile(x, z).transform);
-        return piece == null ? "" : piece.tag;
+        return UnityEngine.Object.FindObjectsOfType<NewHero>().SingleOrDefault(p => p.transform.parent == Tile(x, z).transform);
     }
 
     /// <summary>The lit tiles as "X,Z" in board order; yellow: those lit for a build.</summary>
@@ -73,7 +73,7 @@ public class MatchTests
         Click(5, 5, 1, 5);
         Assert.Equal("玩家二创建第二个角色", Tooltip());
         Click(5, 1);
-        Assert.Equal(new[] { "Player1", "Player2", "Player1", "Player2" }, new[] { Piece(1, 1), Piece(5, 5), Piece(1, 5), Piece(5, 1) });
+        Assert.Equal(new[] { "Player1", "Player2", "Player1", "Player2" }, new[] { Piece(1, 1).tag, Piece(5, 5).tag, Piece(1, 5).tag, Piece(5, 1).tag });
         Assert.Equal(gridState.playerInClearing, Tile(1, 1).node);
         Assert.Equal("玩家二移动回合", Tooltip());
         Assert.Equal(Actor.Player2, ActionScript.Instance.actor);
@@ -87,8 +87,8 @@ public class MatchTests
         Click(5, 5);
         Assert.Equal("4,4 5,4 4,5", Lit());
         Click(4, 4);
-        Assert.Equal("Player2", Piece(4, 4));
-        Assert.Equal(Tile(4, 4).transform.position, UnityEngine.Object.FindObjectsOfType<NewHero>().Single(p => p.transform.parent == Tile(4, 4).transform).transform.position);
+        Assert.Equal("Player2", Piece(4, 4).tag);
+        Assert.Equal(Tile(4, 4).transform.position, Piece(4, 4).transform.position);
         Assert.Equal(gridState.clearing, Tile(5, 5).node);
         Assert.Equal(gridState.playerInClearing, Tile(4, 4).node);
         Assert.Equal("玩家二建筑回合", Tooltip());
@@ -149,7 +149,7 @@ public class MatchTests
         Click(1, 3);
         Assert.Equal("", Lit());
         Click(2, 2);
-        Assert.Equal("Player2", Piece(3, 3));
+        Assert.Equal("Player2", Piece(3, 3).tag);
         Assert.Equal("玩家二移动回合", Tooltip());
     }
 
