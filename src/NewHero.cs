@@ -19,9 +19,9 @@ public class NewHero : MonoBehaviour
             // Walks at 1.5 units per second whatever the frame rate; a 3-unit trip takes about 2
             // seconds.
             transform.position += v.normalized * 1.5f * Time.deltaTime;
-            // At 1.5 units per second a frame never covers 0.1, so the hero is caught before it
-            // passes the target and then snapped onto it.
-            if (Vector3.Distance(target.transform.position, transform.position) < 0.1f)
+            // Within 0.1, or within this frame's step when a long frame covers more, the hero is
+            // caught before it passes the target and then snapped onto it.
+            if (Vector3.Distance(target.transform.position, transform.position) < Mathf.Max(0.1f, 1.5f * Time.deltaTime))
             {
                 //角色移
                 transform.position = target.transform.position;

@@ -183,7 +183,7 @@ public class PVPModel : MonoBehaviour
                                 tooltip.text = "玩家二创建第二个角色";
                                 break;
                         }
-                        StartCoroutine(CreatePlayer(ActionScript.Instance.actor));
+                        StartCoroutine(CreatePlayer(i % 2 == 1 ? Actor.Player1 : Actor.Player2));
                         yield return 0;
                     }
                     i++;

@@ -70,7 +70,7 @@ namespace UnityEngine
                 }
             }
             frames++;
-            Time.time = frames * Time.deltaTime;
+            Time.time += Time.deltaTime;
         }
 
         public static void Run(float seconds)
@@ -143,10 +143,10 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Game time advances a fixed frame length each frame, so that runs repeat.</summary>
+    /// <summary>Game time advances one frame length each frame, 0.02 s unless a test sets a longer one, so that runs repeat.</summary>
     public static class Time
     {
-        public static float deltaTime => 0.02f;
+        public static float deltaTime { get; set; } = 0.02f;
         public static float time { get; internal set; }
     }
 

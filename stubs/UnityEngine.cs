@@ -290,6 +290,14 @@ namespace UnityEngine
         }
     }
 
+    public static class Mathf
+    {
+        public static float Max(float a, float b)
+        {
+            return Math.Max(a, b);
+        }
+    }
+
     public struct Vector3
     {
         public float x;

@@ -95,6 +95,23 @@ public class MatchTests
         Assert.False(Victory());
     }
 
+    /// <summary>Half-second frames: each step of the walk is longer than the zone around the tile.</summary>
+    [Fact]
+    public void AWalkInSlowFramesStillEndsOnTheTile()
+    {
+        Match(1, 1, 5, 5, 1, 5, 5, 1);
+        Time.deltaTime = 0.5f;
+        try
+        {
+            Click(5, 5, 5, 4);
+            Assert.Equal(Tile(5, 4).transform.position, Piece(5, 4).transform.position);
+        }
+        finally
+        {
+            Time.deltaTime = 0.02f;
+        }
+    }
+
     [Fact]
     public void BuildPlacesAFloorAndPassesTheTurn()
     {
