@@ -100,6 +100,7 @@ public class MatchTests
     public void AWalkInSlowFramesStillEndsOnTheTile()
     {
         Match(1, 1, 5, 5, 1, 5, 5, 1);
+        float frame = Time.deltaTime;
         Time.deltaTime = 0.5f;
         try
         {
@@ -108,7 +109,7 @@ public class MatchTests
         }
         finally
         {
-            Time.deltaTime = 0.02f;
+            Time.deltaTime = frame;
         }
     }
 
